@@ -163,10 +163,12 @@ namespace BCSM_GUI
         static public string GetMD5HashFromFile(string fileName)
         {
 
-            FileStream file = new FileStream(fileName, FileMode.Open);
-            MD5 md5 = new MD5CryptoServiceProvider();
-            byte[] retVal = md5.ComputeHash(file);
-            file.Close();
+            byte[] retVal;
+            using (FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+            {
+                MD5 md5 = new MD5CryptoServiceProvider();
+                retVal = md5.ComputeHash(file);
+            }
 
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < retVal.Length; i++)

@@ -111,6 +111,10 @@ namespace BCSM_GUI.Tests
             Assert.Equal(0, q.LoopBegin);
             Assert.Equal(3999, q.LoopEnd);
             Assert.Equal(2, q.Channels);
+
+            // Held open by another reader, the file still hashes and queues.
+            using (File.OpenRead(file))
+                Assert.Equal(Md5(file), new QueuedFile(file).Hash);
         }
 
         [Fact]
