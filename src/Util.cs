@@ -193,14 +193,16 @@ namespace BCSM_GUI
             startInfo.CreateNoWindow = true;
             startInfo.WorkingDirectory = PATH;
             startInfo.StandardOutputEncoding = System.Text.Encoding.UTF8;
-            System.Diagnostics.Process process = System.Diagnostics.Process.Start(startInfo);
-            StreamReader output = process.StandardOutput;
-            // Output is read only after exit, so a process that fills the output pipe buffer
-            // before exiting would never finish.
-            process.WaitForExit();
+            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(startInfo))
+            {
+                StreamReader output = process.StandardOutput;
+                // Output is read before waiting for exit, so a full pipe buffer can't stall the process.
+                string result = output.ReadToEnd();
+                process.WaitForExit();
 
 
-            return output.ReadToEnd();
+                return result;
+            }
         }
 
       

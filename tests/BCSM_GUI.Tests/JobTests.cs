@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -98,7 +99,7 @@ namespace BCSM_GUI.Tests
         }
 
         [Fact]
-        public void QueuedFileReadsTagsLengthAndChannelsThroughSox()
+        public async Task QueuedFileReadsTagsLengthAndChannelsThroughSox()
         {
             string file = Path.Combine(TempDir(), "b.flac");
             Process.Start("sox", "-n -r 8000 -c 2 --comment \"Title=Tune\" --add-comment \"Artist=Band\" \"" + file + "\" synth 0.5 sine 440").WaitForExit();
@@ -115,6 +116,14 @@ namespace BCSM_GUI.Tests
             // Held open by another reader, the file still hashes and queues.
             using (File.OpenRead(file))
                 Assert.Equal(Md5(file), new QueuedFile(file).Hash);
+
+            // Tag text larger than the pipe buffer neither hangs nor is cut short.
+            string dir = TempDir(), big = Path.Combine(dir, "c.flac");
+            File.WriteAllText(Path.Combine(dir, "tags.txt"), "Title=" + new string('x', 70000) + "\nArtist=Band\n");
+            Process.Start("sox", "-n --comment-file \"" + Path.Combine(dir, "tags.txt") + "\" \"" + big + "\" synth 0.1 sine 440").WaitForExit();
+            Task<QueuedFile> t = Task.Run(() => new QueuedFile(big));
+            Assert.Same(t, await Task.WhenAny(t, Task.Delay(30000)));
+            Assert.Equal(70000, (await t).Title.Length);
         }
 
         [Fact]
