@@ -72,6 +72,7 @@ namespace BCSM_GUI
             {
                 sl.Add(sr.ReadLine());
             }
+            sr.Close();
 
             // UTF-8 is written without a byte order mark, and lines end in a bare "\n".
             StreamWriter sw = new StreamWriter(File.Create(filename), new UTF8Encoding(false));
