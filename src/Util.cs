@@ -149,7 +149,7 @@ namespace BCSM_GUI
             {
                 if (chunks[0] != "" && chunks[0].Contains("Title"))
                 {
-                    // Skips the "Title=" prefix, 6 characters; "Artist=" at line 361 is 7.
+                    // Skips the "Title=" prefix, 6 characters; "Artist=" below is 7.
                     sd.title = chunks[0].Substring(6);
                 }
                 if (chunks[1] != "" && chunks[1].Contains("Artist"))
