@@ -60,7 +60,7 @@ namespace BCSM_GUI
                     if (row.InLibrary)
                     {
                         Data.BRSTMLibraryRow brow = (Data.BRSTMLibraryRow)Util.data.BRSTMLibrary.Rows.Find(row.Hash);
-                        title = string.Format("{0}", brow.Display_Name);
+                        title = brow.Display_Name;
                     }
                     stow.AppendFormat("{0}\n", title);
 
